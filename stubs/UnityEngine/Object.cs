@@ -29,8 +29,12 @@ namespace UnityEngine
         /// <summary>Components of type T, or GameObjects, on live objects only.</summary>
         public static T[] FindObjectsOfType<T>() where T : Object
         {
-            return Engine.objects.Where(go => go.activeInHierarchy)
-                .SelectMany(go => go.components.Cast<Object>().Prepend(go)).OfType<T>().ToArray();
+            return Of<T>(Engine.objects.Where(go => go.activeInHierarchy));
+        }
+
+        internal static T[] Of<T>(IEnumerable<GameObject> objects)
+        {
+            return objects.SelectMany(go => go.components.Cast<Object>().Prepend(go)).OfType<T>().ToArray();
         }
     }
 
@@ -86,6 +90,15 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value)
         {
             foreach (MonoBehaviour behaviour in GetComponents<MonoBehaviour>()) Engine.Call(behaviour, methodName, value);
+        }
+    }
+
+    public static class Resources
+    {
+        /// <summary>Components of type T, or GameObjects, on every object, inactive ones too.</summary>
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object
+        {
+            return Object.Of<T>(Engine.objects);
         }
     }
 
