@@ -161,15 +161,19 @@ public class Level_Tests : Game_Test
         Do("click OK_BT");
         Finish();
         int paid = Gold();
+        Transform button = GameObject.Find("DoubleCash_BT").transform;
+        Vector3 scale = button.localScale;
+        Do("wait 0.5");
+        Assert.NotEqual(scale, button.localScale);
         Do("click DoubleCash_BT");
 
         Assert.Equal(2 * paid, Gold());
         Assert.Equal("" + 2 * paid, Text("LVLComp_TotalCoin_TXT"));
         Assert.False(Pressable("DoubleCash_BT"));
-        Vector3 scale = GameObject.Find("DoubleCash_BT").transform.localScale;
+        scale = button.localScale;
         Do("click DoubleCash_BT", "wait 0.5");
         Assert.Equal(2 * paid, Gold());
-        Assert.Equal(scale, GameObject.Find("DoubleCash_BT").transform.localScale);
+        Assert.Equal(scale, button.localScale);
     }
 
     [Fact]
