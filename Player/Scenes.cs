@@ -40,10 +40,11 @@ public static class Scenes
         sound.AddComponent<RateUS_Share>().Rate_URL = "https://example.com/rate";
         sound.AddComponent<Ads_Manager>();
 
-        Splash splash = Obj("Main Camera").AddComponent<Splash>();
-        splash.NotEnough_Can = Add<Canvas>("NotEnough_Can");
+        GameObject main_camera = Obj("Main Camera");
+        Splash splash = main_camera.AddComponent<Splash>();
+        splash.NotEnough_Can = Obj("NotEnough_Can", main_camera).AddComponent<Canvas>();
         splash.NotEnough_Can.enabled = false;
-        GameObject car = Obj("Garage_Car");
+        GameObject car = Obj("Garage_Car", main_camera);
         car.AddComponent<Rotation_Obj>();
         splash.Car_Anim = car.AddComponent<Animation>();
 

@@ -60,7 +60,7 @@ namespace UnityEngine
             PlayerPrefs.Reload();
         }
 
-        public static void Report(string what) { Console.Error.WriteLine(what); }
+        internal static void Report(string what) { Console.Error.WriteLine(what); }
 
         static bool Runs(MonoBehaviour behaviour)
         {
