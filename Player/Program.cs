@@ -35,11 +35,11 @@ public static class Program
     {
         output.WriteLine("> " + line);
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        string command = words.Length == 0 ? "" : words[0];
         GameObject target = words.Length > 1 ? GameObject.Find(words[1]) : null;
-        if (words.Length == 2 && words[0] == "show" && !target) target = Resources.FindObjectsOfTypeAll<GameObject>().FirstOrDefault(go => go.name == words[1]);
+        if (words.Length == 2 && command == "show" && !target) target = Resources.FindObjectsOfTypeAll<GameObject>().FirstOrDefault(go => go.name == words[1]);
         float number = 0;
         bool is_number = words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out number);
-        string command = words.Length == 0 ? "" : words[0];
         if (words.Length > 1 && !target && (command == "click" || command == "touch" || command == "show"))
         {
             output.WriteLine((command == "show" ? "no object" : "no live object") + " is named " + words[1]);
