@@ -11,8 +11,6 @@ using UnityEngine.UI;
 
 public static class Program
 {
-    static readonly string[] Car_Parts = { "FL_WHEEL", "FR_WHEEL", "RL_WHEEL", "RR_WHEEL", "CAR_BODY" };
-
     public static void Main()
     {
         Start();
@@ -80,10 +78,10 @@ public static class Program
     static void Touch(GameObject target, string part_name, TextWriter output)
     {
         Collider collider = target.GetComponent<Collider>();
-        GameObject part = Car_Parts.Contains(part_name) ? GameObject.Find(part_name) : null;
+        GameObject part = Scenes.Car_Parts.Contains(part_name) ? GameObject.Find(part_name) : null;
         if (collider == null || !part)
         {
-            output.WriteLine(collider == null ? target.name + " has no collider" : "no car part " + part_name + "; the parts are " + string.Join(", ", Car_Parts));
+            output.WriteLine(collider == null ? target.name + " has no collider" : "no car part " + part_name + "; the parts are " + string.Join(", ", Scenes.Car_Parts));
             return;
         }
         if (collider.isTrigger) target.SendMessage("OnTriggerEnter", part.GetComponent<Collider>());

@@ -9,6 +9,9 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
+    /// <summary>The car's wheels and body, each a collider tagged with its name.</summary>
+    public static readonly string[] Car_Parts = { "FL_WHEEL", "FR_WHEEL", "RL_WHEEL", "RR_WHEEL", "CAR_BODY" };
+
     public static void Register()
     {
         SceneManager.Register("Splash", Splash);
@@ -139,7 +142,7 @@ public static class Scenes
         car.AddComponent<RCC_CarControllerV3>();
         car.AddComponent<Rigidbody>();
         car.AddComponent<Car_Upgrade_Check>();
-        foreach (string part in new[] { "FL_WHEEL", "FR_WHEEL", "RL_WHEEL", "RR_WHEEL", "CAR_BODY" })
+        foreach (string part in Car_Parts)
         {
             GameObject collider = Obj(part, car, true);
             collider.tag = part;
