@@ -35,7 +35,7 @@ public class Move_Hammer : MonoBehaviour
         else
         {
             // Keeps turning back by value each frame until the pitch reads between 260 and 270.
-            if (transform.localEulerAngles.x <= 270f && transform.localEulerAngles.x >= 260)
+            if (transform.localEulerAngles.x <= end && transform.localEulerAngles.x >= 260)
             {
             }
             else
